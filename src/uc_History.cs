@@ -1,0 +1,430 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing;
+
+
+
+namespace Alarme_de_Incendio
+{
+    public partial class uc_History : UserControl
+    {
+        SerialController serialController;
+        private BindingList<Device> devices;
+        int n, m, o;
+        /// <summary>
+        /// Per-view request counters for fire, fault and maintenance. A view sends its request only
+        /// while its counter is 0. Each click on a view increments its own counter and zeroes the
+        /// other two, so clicking the same view again does not re-request, but returning from
+        /// another view does.
+        /// </summary>
+        int rf1 = 0, rf2 = 0, rf3 = 0;
+        string fogo;
+        string outros;
+        string man;
+        /// <summary>
+        /// Set to "true" through Parametro once downloaded lines are ready. The refresh handlers
+        /// read serialController.Data only while it holds exactly "true".
+        /// </summary>
+        public string parametro = "false";
+        public List<string> Test = new List<string>();
+        int panel, lbl;
+
+        public uc_History(ref SerialController serialcontroller, ref BindingList<Device> iDevices)
+        {
+            InitializeComponent();
+            serialController = serialcontroller;
+            devices = new BindingList<Device>(iDevices);
+
+            // Export buttons start disabled. The matching refresh handler enables each one once
+            // its grid has rows.
+            button3.Enabled = false;
+            button2.Enabled = false;
+            button5.Enabled = false;
+        }
+
+        private void btnHFogo_Click(object sender, EventArgs e)
+        {
+            string tipo = "fogo";
+            dgvFire.Visible = true;
+            dgvOther.Visible = false;
+            dgvMan.Visible = false;
+            btnRefreshFogo.Visible = true;
+            btnRefreshMan.Visible = false;
+            btnRefreshOutros.Visible = false;
+            // The other views stay disabled until btnRefreshFogo consumes the download and
+            // re-enables them.
+            btnOther.Enabled = false;
+            btnMan.Enabled = false;
+            lbType.Text = "Histórico de Fogo";
+
+            btnHFogo.BackColor = SystemColors.ControlDark;
+            btnMan.BackColor = SystemColors.Control;
+            btnOther.BackColor = SystemColors.Control;
+            // If the port is in neither state, nothing is sent, yet the counter below still rises.
+            // This view then stays silent until another view or btnHistory resets it.
+            if (rf1 == 0)
+            {
+                if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
+                {
+                    MessageBox.Show("Favor Conectar a Central");
+
+                }
+                else if (serialController.GetPortState() == SerialController.SerialPortState.CONECTED)
+                {
+                    // Here the request goes out before the modal message, so it is already sent
+                    // while the dialog waits. The fault and maintenance views send only after OK.
+                    serialController.SendData(tipo);
+                    MessageBox.Show("Clique em “OK” para prosseguir e aguarde o download do histórico. Pode demorar alguns minutos.");
+                    situacao.ForeColor = Color.Red;
+                    situacao.Text = "Baixando Histórico";
+                    situacao.Visible = true;
+                }
+            }
+            rf1 = rf1 + 1;
+            rf2 = 0;
+            rf3 = 0;
+
+            // Only the other two grids are cleared. Rows already in dgvFire stay, and the next
+            // refresh appends to them.
+            dgvOther.Rows.Clear();
+            dgvMan.Rows.Clear();
+        }
+
+        private void btnOther_Click(object sender, EventArgs e)
+        {
+            string tipo = "Outros";
+            dgvFire.Visible = false;
+            dgvOther.Visible = true;
+            btnRefreshOutros.Visible = true;
+            dgvMan.Visible = false;
+            btnRefreshFogo.Visible = false;
+            btnRefreshMan.Visible = false;
+            btnMan.Enabled = false;
+            btnHFogo.Enabled = false;
+            lbType.Text = "Histórico de Falha";
+
+            btnHFogo.BackColor = SystemColors.Control;
+            btnMan.BackColor = SystemColors.Control;
+            btnOther.BackColor = SystemColors.ControlDark;
+            if (rf2 == 0)
+            {
+                if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
+                {
+                    MessageBox.Show("Favor Conectar a Central");
+
+                }
+                else if (serialController.GetPortState() == SerialController.SerialPortState.CONECTED)
+                {
+                    MessageBox.Show("Clique em “OK” para prosseguir e aguarde o download do histórico. Pode demorar alguns minutos.");
+                    situacao.ForeColor = Color.Red;
+                    situacao.Text = "Baixando Histórico";
+                    situacao.Visible = true;
+                    serialController.SendData(tipo);
+                }
+            }
+            rf2 = rf2 + 1;
+            rf3 = 0;
+            rf1 = 0;
+
+            dgvFire.Rows.Clear();
+            dgvMan.Rows.Clear();
+        }
+
+        private void btnMan_Click(object sender, EventArgs e)
+        {
+            string tipo = "Man";
+            dgvFire.Visible = false;
+            dgvOther.Visible = false;
+            dgvMan.Visible = true;
+            btnRefreshMan.Visible = true;
+            btnRefreshOutros.Visible = false;
+            btnRefreshFogo.Visible = false;
+            btnOther.Enabled = false;
+            btnHFogo.Enabled = false;
+            lbType.Text = "Histórico de Manutenção";
+            if (rf3 == 0)
+            {
+                if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
+                {
+                    MessageBox.Show("Favor Conectar a Central");
+
+                }
+                else if (serialController.GetPortState() == SerialController.SerialPortState.CONECTED)
+                {
+                    MessageBox.Show("Clique em “OK” para prosseguir e aguarde o download do histórico. Pode demorar alguns minutos.");
+                    situacao.ForeColor = Color.Red;
+                    situacao.Text = "Baixando Histórico";
+                    situacao.Visible = true;
+                    serialController.SendData(tipo);
+                }
+            }
+            rf3 = rf3 + 1;
+            rf2 = 0;
+            rf1 = 0;
+            btnHFogo.BackColor = SystemColors.Control;
+            btnMan.BackColor = SystemColors.ControlDark;
+            btnOther.BackColor = SystemColors.Control;
+
+            dgvFire.Rows.Clear();
+            dgvOther.Rows.Clear();
+        }
+
+        /// <summary>
+        /// Returns to the menu and shows the export buttons again. Counters are not reset here;
+        /// btnHistory does that.
+        /// </summary>
+        private void button7_Click(object sender, EventArgs e)
+        {
+            btnHistory.Visible = true;
+            button3.Visible = true;
+            button2.Visible = true;
+            button5.Visible = true;
+            button6.Visible = true;
+
+
+            dgvFire.Visible = false;
+            dgvOther.Visible = false;
+            dgvMan.Visible = false;
+            panel2.Visible = false;
+            btnHFogo.Visible = false;
+            btnMan.Visible = false;
+            btnOther.Visible = false;
+            lbType.Visible = false;
+            btnRefreshFogo.Visible = false;
+            situacao.Visible = false;
+
+            btnHFogo.BackColor = SystemColors.Control;
+            btnMan.BackColor = SystemColors.Control;
+            btnOther.BackColor = SystemColors.Control;
+        }
+
+        /// <summary>
+        /// Entering the history screen zeroes all three counters, so the first view picked always
+        /// requests fresh data. A disconnected port only warns, and the panel still opens.
+        /// </summary>
+        private void btnHistory_Click(object sender, EventArgs e)
+        {
+            panel2.Visible = true;
+            button7.Visible = true;
+            dgvFire.Visible = true;
+            btnHFogo.Visible = true;
+            btnMan.Visible = true;
+            btnOther.Visible = true;
+            btnHFogo.Enabled = true;
+            btnMan.Enabled = true;
+            btnOther.Enabled = true;
+            lbType.Visible = true;
+            lbType.Text = "Selecione um  histórico no menu abaixo";
+            btnHistory.Visible = false;
+            button3.Visible = false;
+            button2.Visible = false;
+            button5.Visible = false;
+            button6.Visible = false;
+
+            btnRefreshMan.Visible = false;
+            btnRefreshOutros.Visible = false;
+
+
+            rf1 = 0;
+            rf2 = 0;
+            rf3 = 0;
+
+            if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
+            {
+                MessageBox.Show("Favor Conectar a Central");
+
+            }
+        }
+
+        private void btnRefreshMan_Click(object sender, EventArgs e)
+        {
+            if (parametro == "true")
+            {
+                // Reads lines up to the first one containing "&END" or "SEM INFORMACAO", and
+                // either of these clears Data. If neither appears, Data is kept and a later
+                // refresh adds the same lines again. Lines carrying the maintenance header are
+                // skipped.
+                for (int i = 0; i < serialController.Data.Count; i++)
+                {
+                    man = serialController.Data[i];
+                    if (man.Contains("&END"))
+                    {
+                        serialController.Data.Clear();
+                        break;
+                    }
+                    if (man.Contains("SEM INFORMACAO"))
+                    {
+                        MessageBox.Show("Não Possui Histórico de Manutenção");
+                        serialController.Data.Clear();
+                        break;
+                    }
+                    if (!man.Contains("&Hostory_Send:002"))
+                        AdicionaMan(man);
+                }
+                dgvMan.Update();
+                dgvMan.Refresh();
+                btnOther.Enabled = true;
+                btnHFogo.Enabled = true;
+                // Export is enabled only once the grid has at least one row. Nothing here disables
+                // it again.
+                if (dgvMan.RowCount != 0)
+                {
+                    button2.Enabled = true;
+                }
+            }
+            // Reset even when nothing was read, so each refresh consumes one arrival signal.
+            parametro = "false";
+        }
+
+        private void btnRefreshFogo_Click(object sender, EventArgs e)
+        {
+            if (parametro == "true")
+            {
+                for (int i = 0; i < serialController.Data.Count; i++)
+                {
+                    fogo = serialController.Data[i];
+                    if(fogo.Contains("&END"))
+                    {
+                        serialController.Data.Clear();
+                        break;
+                    }
+                    if (fogo.Contains("SEM INFORMACAO"))
+                    {
+                        MessageBox.Show("Não Possui Histórico de Fogo");
+                        serialController.Data.Clear();
+                        break;
+                    }
+                    if (!fogo.Contains("&Hostory_Send:000"))
+                        AdicionaFogo(fogo);
+                }
+
+                dgvFire.Update();
+                dgvFire.Refresh();
+                btnOther.Enabled = true;
+                btnMan.Enabled = true;
+                if (dgvFire.RowCount != 0)
+                {
+                    button3.Enabled = true;
+                   
+                }
+            }
+            parametro = "false";
+
+        }
+
+        private void btnRefreshOutros_Click(object sender, EventArgs e)
+        {
+            if (parametro == "true")
+            {
+                for (int i = 0; i < serialController.Data.Count; i++)
+                {
+                    outros = serialController.Data[i];
+                    if (outros.Contains("&END"))
+                    {
+                        serialController.Data.Clear();
+                        break;
+                    }
+                    if (outros.Contains("SEM INFORMACAO"))
+                    {
+                        MessageBox.Show("Não Possui Histórico de Falha");
+                        serialController.Data.Clear();
+                        break;
+                    }
+                    if (!outros.Contains("&Hostory_Send:001"))
+                        AdicionaOutros(outros);
+                }
+                dgvOther.Update();
+                dgvOther.Refresh();
+
+                btnMan.Enabled = true;
+                btnHFogo.Enabled = true;
+                if (dgvOther.RowCount != 0)
+                {
+                    button5.Enabled = true;
+                }
+            }
+            parametro = "false";
+        }
+        /// <summary>
+        /// Expects a tab-separated line with seven fields: ID, type, address, device type, place,
+        /// date, time. Fewer than seven throws IndexOutOfRangeException. The row is added before
+        /// the check, so a line whose first field is exactly the fire header leaves a blank row.
+        /// </summary>
+        public void AdicionaOutros(string data)
+        {
+            n = dgvOther.Rows.Add();
+
+            string[] linha = data.Split('\t');
+
+            if (linha[0] != "&Hostory_Send:000")
+            {
+                dgvOther.Rows[n].Cells[0].Value = linha[0];
+                dgvOther.Rows[n].Cells[1].Value = linha[1];
+                dgvOther.Rows[n].Cells[2].Value = linha[2];
+                dgvOther.Rows[n].Cells[3].Value = linha[3];
+                dgvOther.Rows[n].Cells[4].Value = linha[4];
+                dgvOther.Rows[n].Cells[5].Value = linha[5];
+                dgvOther.Rows[n].Cells[6].Value = linha[6];
+            }
+        }
+
+        /// <summary>
+        /// The row is added before the length check, so a line with fewer than five fields leaves a
+        /// blank row.
+        /// </summary>
+        public void AdicionaFogo(string data)
+        {
+            m = dgvFire.Rows.Add();
+
+            string[] linha = data.Split('\t');
+            if (linha.Length >= 5)
+            {
+                dgvFire.Rows[m].Cells[0].Value = linha[0];
+                dgvFire.Rows[m].Cells[1].Value = linha[1];
+                dgvFire.Rows[m].Cells[2].Value = linha[2];
+                dgvFire.Rows[m].Cells[3].Value = linha[3];
+                dgvFire.Rows[m].Cells[4].Value = linha[4];
+                dgvFire.Rows[m].Cells[5].Value = linha[5];
+                dgvFire.Rows[m].Cells[6].Value = linha[6];
+            }
+
+        }
+
+        /// <summary>
+        /// Same layout as AdicionaOutros, and the same blank-row rule applies.
+        /// </summary>
+        public void AdicionaMan(string data)
+        {
+            o = dgvMan.Rows.Add();
+
+            string[] linha = data.Split('\t');
+            if (linha[0] != "&Hostory_Send:000")
+            {
+                dgvMan.Rows[o].Cells[0].Value = linha[0];
+                dgvMan.Rows[o].Cells[1].Value = linha[1];
+                dgvMan.Rows[o].Cells[2].Value = linha[2];
+                dgvMan.Rows[o].Cells[3].Value = linha[3];
+                dgvMan.Rows[o].Cells[4].Value = linha[4];
+                dgvMan.Rows[o].Cells[5].Value = linha[5];
+                dgvMan.Rows[o].Cells[6].Value = linha[6];
+            }
+        }
+        /// <summary>
+        /// Compared against the exact string "true", so any other value counts as not ready.
+        /// </summary>
+        public string Parametro
+        {
+            get
+            {
+                return parametro;
+            }
+            set
+            {
+                parametro = value;
+            }
+        }
+    }
+}
