@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
@@ -412,6 +413,50 @@ namespace Alarme_de_Incendio
                 dgvMan.Rows[o].Cells[6].Value = linha[6];
             }
         }
+        private void Button3_Click(object sender, EventArgs e)
+        {
+            Exporta(new[] { dgvFire }, null);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            Exporta(new[] { dgvMan }, null);
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            Exporta(new[] { dgvOther }, null);
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            Exporta(new[] { dgvFire, dgvOther, dgvMan }, new[] { "Histórico de Fogo", "Histórico de Falha", "Histórico de Manutenção" });
+        }
+
+        /// <summary>
+        /// Grava em um arquivo texto os cabeçalhos e as linhas de cada grade, separados por
+        /// tabulação; com titulos, cada grade vem abaixo do seu título.
+        /// </summary>
+        private void Exporta(DataGridView[] grades, string[] titulos)
+        {
+            SaveFileDialog fdSaveFile = new SaveFileDialog();
+            fdSaveFile.Filter = "Text File | *.txt";
+            if (fdSaveFile.ShowDialog() != DialogResult.OK)
+                return;
+            using (StreamWriter write = new StreamWriter(fdSaveFile.OpenFile()))
+            {
+                for (int i = 0; i < grades.Length; i++)
+                {
+                    if (titulos != null)
+                        write.WriteLine(titulos[i]);
+                    write.WriteLine(string.Join("\t", grades[i].Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText)));
+                    foreach (DataGridViewRow row in grades[i].Rows)
+                        write.WriteLine(string.Join("\t", row.Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
+                }
+            }
+            MessageBox.Show("Arquivo salvo com sucesso");
+        }
+
         /// <summary>
         /// Compared against the exact string "true", so any other value counts as not ready.
         /// </summary>
