@@ -26,7 +26,7 @@ namespace Alarme_de_Incendio.Tests
                 janela.Clica(janela.Historico, "button7");
                 janela.Arquivos.Enqueue(destino);
                 janela.Clica(janela.Historico, "button3");
-                janela.Espera(() => janela.Mensagens.Contains("Arquivo salvo com sucesso"));
+                Janela.Espera(() => janela.Mensagens.Contains("Arquivo salvo com sucesso"));
             }
             Assert.Equal(new[] {
                 "ID\tTipo\tEndereço\tTipo do Dispositivo\tLocal\tData\tHora",

@@ -69,12 +69,19 @@ namespace Alarme_de_Incendio.Tests
         /// <summary>Mostra a aba do painel e clica no botão, como o usuário.</summary>
         public void Clica(Control painel, string botao)
         {
-            ((TabControl)painel.Parent.Parent).SelectedTab = (TabPage)painel.Parent;
+            TabPage aba = painel.Parent as TabPage;
+            if (aba != null)
+                ((TabControl)aba.Parent).SelectedTab = aba;
             Application.DoEvents();
             Campo<Button>(painel, botao).PerformClick();
         }
 
-        public void Espera(Func<bool> condicao, int segundos = 30)
+        public void Digita(string campo, string texto)
+        {
+            Campo<Control>(Form, campo).Text = texto;
+        }
+
+        public static void Espera(Func<bool> condicao, int segundos = 30)
         {
             DateTime fim = DateTime.Now.AddSeconds(segundos);
             while (!condicao())

@@ -29,7 +29,7 @@ namespace Alarme_de_Incendio.Tests
                 Assert.Equal("Central 250L", janela.Form.Text);
                 Assert.True(janela.Sistema.Visible);
                 janela.Clica(janela.Historico, "btnHistory");
-                janela.Espera(() => janela.Mensagens.Contains("Favor Conectar a Central"));
+                Janela.Espera(() => janela.Mensagens.Contains("Favor Conectar a Central"));
                 Assert.True(janela.Historico.Visible);
             }
         }
@@ -50,7 +50,7 @@ namespace Alarme_de_Incendio.Tests
 
                 janela.Arquivos.Enqueue(destino);
                 janela.Clica(janela.Sistema, "btnSave");
-                janela.Espera(() => janela.Mensagens.Contains("Arquivo salvo com sucesso"));
+                Janela.Espera(() => janela.Mensagens.Contains("Arquivo salvo com sucesso"));
             }
             Assert.Equal(conteudo, File.ReadAllText(destino));
         }
