@@ -49,6 +49,7 @@ namespace Alarme_de_Incendio
             cbPorta.Items.AddRange(serialController.GetSerialPorts());
             lbEstado.Text = serialController.GetPortState().ToString();
             serialController.ProgressChanged += new EventHandler<ProgressChangedArgs>(serialController_ProgressChanged);
+            serialController.Historico += new EventHandler(serialController_Historico);
         }
 
         private void cbModelo_SelectedIndexChanged(object sender, EventArgs e)
@@ -97,6 +98,19 @@ namespace Alarme_de_Incendio
         private void serialController_ProgressChanged(object sender, ProgressChangedArgs e)
         {
             pbEnvio.Value = e.Progress;
+        }
+
+        /// <summary>
+        /// O histórico pedido chegou (levantado na thread da porta serial): os botões de atualizar
+        /// do painel de histórico passam a ler as linhas baixadas.
+        /// </summary>
+        private void serialController_Historico(object sender, EventArgs e)
+        {
+            this.BeginInvoke((MethodInvoker)delegate
+            {
+                ucHistory.Parametro = "true";
+                ucHistory.situacao.Text = "Histórico Carregado";
+            });
         }
 
         /// <summary>
