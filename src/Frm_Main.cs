@@ -89,7 +89,6 @@ namespace Alarme_de_Incendio
             }
             int end_central;
             int.TryParse(ucSystem.end_central, out end_central);
-            pbEnvio.Value = 0;
             serialController.SendData(devices, new List<Group>(), this.Text, DateTime.Now.ToString("dd/MM/yyyy\nHH:mm:ss", CultureInfo.InvariantCulture),
                 tbSenha1.Text, tbSenha2.Text, tbSenha3.Text, ucSystem.siren, ucSystem.classe, grupo,
                 ucSystem.alarme, ucSystem.prealarme, ucSystem.fogo, ucSystem.brigada, tbDelay.Text, grupo.Count, end_central);

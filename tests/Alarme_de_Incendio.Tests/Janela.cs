@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Alarme_de_Incendio;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
