@@ -18,7 +18,7 @@ namespace Alarme_de_Incendio
         /// <summary>
         /// Output addresses: control addresses first, then audio-visual. When AddrCtrl is null the
         /// AddrAudioVisual array itself is returned (possibly null); otherwise a new combined array
-        /// is built, so AddrAudioVisual must then be non-null or Concat throws.
+        /// is built, with only the control addresses when AddrAudioVisual is null.
         /// </summary>
         public int[] Addresses
         {
@@ -26,7 +26,7 @@ namespace Alarme_de_Incendio
             {
                 if (AddrCtrl != null)
                 {
-                    return AddrCtrl.Concat(AddrAudioVisual).ToArray();
+                    return AddrCtrl.Concat(AddrAudioVisual ?? new int[0]).ToArray();
                 }
                 return AddrAudioVisual;
             }

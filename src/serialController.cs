@@ -53,9 +53,8 @@ namespace Alarme_de_Incendio
             backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker_RunWorkerCompleted);
             backgroundWorker.WorkerReportsProgress = true;
             serialPortState = SerialPortState.DISCONECTED;
-            // Both handlers are attached to the same port. port_DataReceived2 reads text lines,
-            // and DataReceived reads raw bytes. Each one takes bytes the other then no longer
-            // sees.
+            // Both handlers are attached to the same port. port_DataReceived2 reads the text
+            // lines of a history read, and DataReceived reads raw bytes at all other times.
             serialport.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(port_DataReceived2);
             serialport.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(DataReceived);
         }
@@ -216,10 +215,8 @@ namespace Alarme_de_Incendio
                     if (devices_original.Where(s => s.Local == loop).Count() >= 1)
                     {
                         var device = devices_original.Where(s => s.Local == loop).FirstOrDefault();
-                        // This sets Address on the caller's Device object, so devices_original is
-                        // changed, not a copy.
-                        device.Address = loop;
-                        devices.Add(device);
+                        // The slot goes on a copy, so the caller's Device keeps its Address.
+                        devices.Add(CopiaComEndereco(device, loop));
                     }
                     else
                     {
@@ -248,9 +245,8 @@ namespace Alarme_de_Incendio
                 task_farm.Add(line);
                 // Create write array for control panel address.
                 line = "";
-                // The panel-address command is built only on the first send of this controller's
-                // lifetime. Later sends add an empty string, which is still written and still
-                // waited for.
+                // val is set by this command and cleared at the end of SendData, so every send
+                // carries the panel address.
                 if (val == 0)
                 {
                     line = "&Control_panel_Address_Write:0000\t\r\nAddress\t\r\n";
@@ -381,9 +377,7 @@ namespace Alarme_de_Incendio
                     if(alarme != "4" || prealarme != "4" || fogo != "4" || brigada != "4")
                     {
                         line = "&Multitonal_Siren_config_Type_Write:0000\r\nALARME GERAL\tALARME FOGO\tPRE - ALARME\tBRIGADA\t\r\n";
-                        // The header lists fire before pre-alarm, but the values are written in
-                        // the order alarme, brigada, prealarme, fogo.
-                        line = line + alarme + "\t" + brigada + "\t" + prealarme + "\t" + fogo + "\t\r\n" + "&END\t\r\n";
+                        line = line + alarme + "\t" + fogo + "\t" + prealarme + "\t" + brigada + "\t\r\n" + "&END\t\r\n";
                         task_farm.Add(line);
                     }
                     
@@ -518,9 +512,8 @@ namespace Alarme_de_Incendio
                     task_farm.Add(newline);
 
                 }
-                // Blank classe sends Class B. "Class A" sends Class A, and any other non-blank
-                // value sends nothing.
-                if (!string.IsNullOrWhiteSpace(classe))
+                // "Class A" sends Class A; "Class B" or a blank classe sends Class B.
+                if (classe != "Class B" && !string.IsNullOrWhiteSpace(classe))
                 {
                     if (classe == "Class A")
                     {
@@ -545,16 +538,15 @@ namespace Alarme_de_Incendio
             //lê o status das zonas
             BindingList<Device> device_status = new BindingList<Device>();
             
-            // This runs right after the send has started. It sets Address on the caller's devices
-            // to page-relative numbers, so a device at Local 260 gets Address 10. The list it
+            // This runs right after the send has started. It lists copies of the caller's devices
+            // with page-relative numbers, so a device at Local 260 gets Address 10. The list it
             // builds is not used.
             for (int loop = 251; loop <= 500; loop++)
             {
                 if (devices_original.Where(s => s.Local == loop).Count() >= 1)
                 {
                     var device = devices_original.Where(s => s.Local == loop).FirstOrDefault();
-                    device_status.Add(device);
-                    device.Address = loop - 250;
+                    device_status.Add(CopiaComEndereco(device, loop - 250));
                 }
             }
             for (int loop = 501; loop <= 750; loop++)
@@ -562,8 +554,7 @@ namespace Alarme_de_Incendio
                 if (devices_original.Where(s => s.Local == loop).Count() >= 1)
                 {
                     var device = devices_original.Where(s => s.Local == loop).FirstOrDefault();
-                    device_status.Add(device);
-                    device.Address = loop - 500;
+                    device_status.Add(CopiaComEndereco(device, loop - 500));
                 }
             }
             for (int loop = 751; loop <= 1000; loop++)
@@ -571,14 +562,23 @@ namespace Alarme_de_Incendio
                 if (devices_original.Where(s => s.Local == loop).Count() >= 1)
                 {
                     var device = devices_original.Where(s => s.Local == loop).FirstOrDefault();
-                    device_status.Add(device);
-                    device.Address = loop - 750;
+                    device_status.Add(CopiaComEndereco(device, loop - 750));
                 }
             }
             // This clears the duplicate filter so the next SendData call queues every group
-            // command again.
+            // command again, and val so the next call builds the panel-address command again.
             done.Clear();
+            val = 0;
 
+        }
+
+        /// <summary>
+        /// Cópia do dispositivo com outro endereço, para o envio não mudar os dispositivos de quem
+        /// chama.
+        /// </summary>
+        static Device CopiaComEndereco(Device device, int endereco)
+        {
+            return new Device { Address = endereco, Name = device.Name, Type = device.Type, Local = device.Local, Group = device.Group, Central = device.Central, Laco = device.Laco, StatusDispositivo = device.StatusDispositivo };
         }
 
         public static List<T> removeDuplicates<T>(List<T> list)
@@ -702,12 +702,20 @@ namespace Alarme_de_Incendio
         private void port_DataReceived2(object sender, SerialDataReceivedEventArgs e)
         {
             var port = (SerialPort)sender;
+            // Outside a history read the bytes are left to DataReceived.
+            if (end_historico == null) return;
             // This loops on ReadLine until an "&END" or "SEM INFORMACAO" line arrives. It blocks
-            // the serial event thread, and ReadLine throws if the port times out or closes while
-            // waiting.
+            // the serial event thread; if the port closes while waiting, the read ends.
             while (port.IsOpen)
             {
-                inData = port.ReadLine();
+                try
+                {
+                    inData = port.ReadLine();
+                }
+                catch
+                {
+                    break;
+                }
                 Data.Add(inData);
                 Console.WriteLine(inData);
                 if (inData.Contains("&END"))

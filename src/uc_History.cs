@@ -351,8 +351,9 @@ namespace Alarme_de_Incendio
         }
         /// <summary>
         /// Expects a tab-separated line with seven fields: ID, type, address, device type, place,
-        /// date, time. Fewer than seven throws IndexOutOfRangeException. The row is added before
-        /// the check, so a line whose first field is exactly the fire header leaves a blank row.
+        /// date, time. Fewer than five throws IndexOutOfRangeException; a missing date or time
+        /// leaves its cell empty. The row is added before the check, so a line whose first field
+        /// is exactly the fire header leaves a blank row.
         /// </summary>
         public void AdicionaOutros(string data)
         {
@@ -367,8 +368,8 @@ namespace Alarme_de_Incendio
                 dgvOther.Rows[n].Cells[2].Value = linha[2];
                 dgvOther.Rows[n].Cells[3].Value = linha[3];
                 dgvOther.Rows[n].Cells[4].Value = linha[4];
-                dgvOther.Rows[n].Cells[5].Value = linha[5];
-                dgvOther.Rows[n].Cells[6].Value = linha[6];
+                dgvOther.Rows[n].Cells[5].Value = linha.ElementAtOrDefault(5);
+                dgvOther.Rows[n].Cells[6].Value = linha.ElementAtOrDefault(6);
             }
         }
 
@@ -388,8 +389,8 @@ namespace Alarme_de_Incendio
                 dgvFire.Rows[m].Cells[2].Value = linha[2];
                 dgvFire.Rows[m].Cells[3].Value = linha[3];
                 dgvFire.Rows[m].Cells[4].Value = linha[4];
-                dgvFire.Rows[m].Cells[5].Value = linha[5];
-                dgvFire.Rows[m].Cells[6].Value = linha[6];
+                dgvFire.Rows[m].Cells[5].Value = linha.ElementAtOrDefault(5);
+                dgvFire.Rows[m].Cells[6].Value = linha.ElementAtOrDefault(6);
             }
 
         }
@@ -409,8 +410,8 @@ namespace Alarme_de_Incendio
                 dgvMan.Rows[o].Cells[2].Value = linha[2];
                 dgvMan.Rows[o].Cells[3].Value = linha[3];
                 dgvMan.Rows[o].Cells[4].Value = linha[4];
-                dgvMan.Rows[o].Cells[5].Value = linha[5];
-                dgvMan.Rows[o].Cells[6].Value = linha[6];
+                dgvMan.Rows[o].Cells[5].Value = linha.ElementAtOrDefault(5);
+                dgvMan.Rows[o].Cells[6].Value = linha.ElementAtOrDefault(6);
             }
         }
         private void Button3_Click(object sender, EventArgs e)

@@ -17,8 +17,8 @@ namespace Alarme_de_Incendio
     {
 
         /// <summary>
-        /// Raised after a file is picked in the load dialog, so listeners can read the *Load lists,
-        /// Sirene, classeL and end_central.
+        /// Raised after a file picked in the load dialog is read without error, so listeners can
+        /// read the *Load lists, Sirene, classeL and end_central.
         /// </summary>
         public event EventHandler LoadFile;
 
@@ -83,17 +83,6 @@ namespace Alarme_de_Incendio
         private void btnLoad_Click(object sender, EventArgs e)
         {
 
-
-            // Clearing happens before the dialog opens, so cancelling it still leaves these empty.
-            GrupoLoad.Clear();
-            GrupoDelayLoad.Clear();
-            LacoLoad.Clear();
-            LacoDelayLoad.Clear();
-            devices.Clear();
-            GroupLoad.Clear();
-            GroupPLoad.Clear();
-            Sirene.Clear();
-            
             // The file layout follows the panel model, so a file saved under one model is read
             // with the same model's rules.
             if (this.ParentForm.Text == "MAXPRO")
@@ -103,6 +92,16 @@ namespace Alarme_de_Incendio
 
                 if (fdOpenFile.ShowDialog() == DialogResult.OK)
                 {
+                    // Clearing happens once a file is picked, so cancelling the dialog keeps them.
+                    GrupoLoad.Clear();
+                    GrupoDelayLoad.Clear();
+                    LacoLoad.Clear();
+                    LacoDelayLoad.Clear();
+                    devices.Clear();
+                    GroupLoad.Clear();
+                    GroupPLoad.Clear();
+                    Sirene.Clear();
+                    classeL = null;
                     if (fdOpenFile.CheckFileExists)
                     {
                         ult = 0;
@@ -133,11 +132,11 @@ namespace Alarme_de_Incendio
                                 }
                                 dados = arquivo[i].Split('\t');
                                 // A device row needs exactly six tab-separated fields, and any
-                                // other count ends the process after the message.
+                                // other count rejects the file after the message.
                                 if (dados.Length < 6 || dados.Length > 6)
                                 {
                                     MessageBox.Show("Erro na abertura do arquivo, Favor Corrigir os Valores!");
-                                    Environment.Exit(0);
+                                    return;
                                 }
                                 Device tempdevice = new Device();
                                 tempdevice.Name = dados[0];
@@ -176,12 +175,12 @@ namespace Alarme_de_Incendio
                                 int.TryParse(arquivo[i], out val6);
                                 
 
-                                // An unparsable line also gives 0 here, so it is rejected together
-                                // with values above 15.
+                                // An unparsable line also gives 0 here, so the file is rejected
+                                // together with values above 15.
                                 if (val6 == 0 || val6 > 15)
                                 {
                                     MessageBox.Show("Erro na abertura do arquivo, Favor Corrigir os Valores!");
-                                    Environment.Exit(0);
+                                    return;
                                 }
                                 // If the section holds several lines, the last accepted one wins.
                                 // An empty section leaves end_central as it was.
@@ -275,7 +274,7 @@ namespace Alarme_de_Incendio
                                     break;
                                 }
                                 // Only the exact texts "Class A" or "Class B" are accepted.
-                                // Anything else, including a blank line, ends the process.
+                                // Anything else, including a blank line, rejects the file.
                                 if (arquivo[i] == "Class A" || arquivo[i] == "Class B")
                                 {
                                     classeL = arquivo[i];
@@ -283,7 +282,7 @@ namespace Alarme_de_Incendio
                                 else
                                 {
                                     MessageBox.Show("Favor Descrever a Classe Correta do Circuito!");
-                                    Environment.Exit(0);
+                                    return;
                                 }
                             }
                         }
@@ -322,6 +321,16 @@ namespace Alarme_de_Incendio
 
                 if (fdOpenFile.ShowDialog() == DialogResult.OK)
                 {
+                    // Clearing happens once a file is picked, so cancelling the dialog keeps them.
+                    GrupoLoad.Clear();
+                    GrupoDelayLoad.Clear();
+                    LacoLoad.Clear();
+                    LacoDelayLoad.Clear();
+                    devices.Clear();
+                    GroupLoad.Clear();
+                    GroupPLoad.Clear();
+                    Sirene.Clear();
+                    classeL = null;
                     if (fdOpenFile.CheckFileExists)
                     {
                         
@@ -347,11 +356,11 @@ namespace Alarme_de_Incendio
                                 }
                                 dados = arquivo[i].Split('\t');
                                 // A row needs exactly five fields. A MAXPRO-style six-field row
-                                // ends the process.
+                                // rejects the file.
                                 if (dados.Length < 5 || dados.Length > 5)
                                 {
                                     MessageBox.Show("Erro na abertura do arquivo, Favor Corrigir os Valores!");
-                                    Environment.Exit(0);
+                                    return;
                                 }
                                 Device tempdevice = new Device();
                                 tempdevice.Name = dados[0];
@@ -422,7 +431,7 @@ namespace Alarme_de_Incendio
                                     break;
                                 }
                                 // In this layout only "Class A" may be written explicitly, and
-                                // "Class B" ends the process.
+                                // "Class B" rejects the file.
                                 if (arquivo[i] == "Class A")
                                 {
                                     classeL = arquivo[i];
@@ -430,7 +439,7 @@ namespace Alarme_de_Incendio
                                 else
                                 {
                                     MessageBox.Show("Favor Descrever a Classe Correta do Circuito!");
-                                    Environment.Exit(0);
+                                    return;
                                 }
                             }
                         }
@@ -542,8 +551,8 @@ namespace Alarme_de_Incendio
 
                     write.WriteLine("STARTCLASS");//Escrita das Informações de CLASS CIRCUITO START 
 
-                    // With classe null the section is empty. The MAXPRO loader then keeps the
-                    // previous classeL.
+                    // With classe null the section is empty. The MAXPRO loader then leaves
+                    // classeL null.
                     if (classe != null)
                     {
                         write.WriteLine(classe);

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,8 +24,15 @@ namespace Alarme_de_Incendio.Tests
             janela.Digita("cbPorta", central.Link);
             janela.Clica(janela.Form, "btnConectar");
             Assert.Equal("CONECTED", Janela.Campo<Label>(janela.Form, "lbEstado").Text);
+            Reenvia(janela);
+        }
+
+        static void Reenvia(Janela janela)
+        {
+            Janela.Espera(() => !Janela.Campo<BackgroundWorker>(janela.Serial, "backgroundWorker").IsBusy);
+            int enviados = janela.Mensagens.Count(m => m == "Envio Concluido");
             janela.Clica(janela.Form, "btnEnviar");
-            Janela.Espera(() => janela.Mensagens.Contains("Envio Concluido"), 90);
+            Janela.Espera(() => janela.Mensagens.Count(m => m == "Envio Concluido") > enviados, 90);
             Assert.Equal(100, Janela.Campo<ProgressBar>(janela.Form, "pbEnvio").Value);
         }
 
@@ -52,6 +60,7 @@ namespace Alarme_de_Incendio.Tests
                 janela.Digita("tbSenha2", "2222");
                 janela.Digita("tbSenha3", "3333");
                 Envia(janela, central);
+                Assert.Equal(new[] { 1, 2, 3 }, janela.Sistema.devices.Select(d => d.Address));
                 Janela.Espera(() => central.Linhas.Contains("&Loop_Delay_Write:0001\t2\t60"));
 
                 var linhas = central.Linhas;
@@ -70,7 +79,24 @@ namespace Alarme_de_Incendio.Tests
                 Assert.Contains("1111\t2222\t3333", linhas);
                 Assert.Contains(DateTime.Now.ToString("yyyy\tMM\tdd\t"), linhas[linhas.IndexOf("&TimeDate_Write:0000") + 2]);
                 Assert.Equal("1\t0\t", linhas[linhas.IndexOf("&Class A/Class B_Write:0000") + 2]);
-                Assert.Equal("2\t5\t3\t6\t", linhas[linhas.IndexOf("&Multitonal_Siren_config_Type_Write:0000") + 2]);
+                Assert.Equal("2\t6\t3\t5\t", linhas[linhas.IndexOf("&Multitonal_Siren_config_Type_Write:0000") + 2]);
+            }
+        }
+
+        [Fact]
+        public void CadaEnvioLevaOEnderecoDaCentralEAClasseB()
+        {
+            using (var central = new Central())
+            using (var janela = Carregada("MAXPRO", "STARTD\nDetector Sala 1\t1\t1\t1\t1\t1\nENDD\nSTART_CENTRAL\n3\nEND_CENTRAL\n" +
+                "STARTG\nENDG\nSTARTGD\nENDGD\nSTARTL\nENDL\nSTARTLD\nENDLD\nSTARTCLASS\nClass B\nENDCLASS\nSTARTSIREN\nENDSIREN\n"))
+            {
+                Envia(janela, central);
+                Reenvia(janela);
+                Janela.Espera(() => central.Linhas.Count(l => l.StartsWith("&Control_panel_Address_Write:0000")) == 2);
+
+                Janela.Campo<ComboBox>(janela.Form, "cbModelo").SelectedItem = "Central 125L";
+                Reenvia(janela);
+                Janela.Espera(() => central.Linhas.Contains("0\t1\t\t\t\t"));
             }
         }
 

@@ -51,8 +51,10 @@ namespace Alarme_de_Incendio.Tests
         {
             string[] linhas = {
                 "1\tFOGO\t012\tDETECTOR\tSala 1\t05/03/2024\t14:07:09",
-                "2\tFOGO\t260\tACIONADOR\tHall\t06/03/2024\t08:00:00" };
-            Assert.Equal(linhas, BaixaFogo(string.Join("\n", linhas)));
+                "2\tFOGO\t260\tACIONADOR\tHall\t06/03/2024\t08:00:00",
+                "3\tFOGO\t300\tDETECTOR\tCopa" };
+            // Uma linha sem data e hora fica com essas células vazias.
+            Assert.Equal(new[] { linhas[0], linhas[1], linhas[2] + "\t\t" }, BaixaFogo(string.Join("\n", linhas)));
         }
 
         [Fact]

@@ -72,6 +72,8 @@ namespace Alarme_de_Incendio.Tests
             if (aba != null)
                 ((TabControl)aba.Parent).SelectedTab = aba;
             Application.DoEvents();
+            // O Mono reaproveita o formulário de um diálogo de arquivo a cada ShowDialog.
+            respondidos.RemoveWhere(caixa => !caixa.Visible);
             Campo<Button>(painel, botao).PerformClick();
         }
 

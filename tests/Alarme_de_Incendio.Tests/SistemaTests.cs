@@ -46,6 +46,8 @@ namespace Alarme_de_Incendio.Tests
             {
                 janela.Arquivos.Enqueue(origem);
                 janela.Clica(janela.Sistema, "btnLoad");
+                // Um segundo "Carregar" cancelado não apaga o que foi carregado.
+                janela.Clica(janela.Sistema, "btnLoad");
                 Assert.Equal(dispositivos, janela.Sistema.devices.Count);
 
                 janela.Arquivos.Enqueue(destino);
@@ -53,6 +55,20 @@ namespace Alarme_de_Incendio.Tests
                 Janela.Espera(() => janela.Mensagens.Contains("Arquivo salvo com sucesso"));
             }
             Assert.Equal(conteudo, File.ReadAllText(destino));
+        }
+
+        [Fact]
+        public void ArquivoDeOutroModeloERecusadoSemFecharOPrograma()
+        {
+            string origem = Path.GetTempFileName();
+            File.WriteAllText(origem, ArquivoMaxpro);
+            using (var janela = new Janela("Central 125L"))
+            {
+                janela.Arquivos.Enqueue(origem);
+                janela.Clica(janela.Sistema, "btnLoad");
+                Assert.Contains("Erro na abertura do arquivo, Favor Corrigir os Valores!", janela.Mensagens);
+                Assert.Empty(janela.Sistema.devices);
+            }
         }
     }
 }
