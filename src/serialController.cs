@@ -34,9 +34,9 @@ namespace Alarme_de_Incendio
         SerialPortState serialPortState;
         byte[] incoming_data;
 
-        int teste2 = 1;
-        int teste3 = 1;
-        int teste4 = 1;
+        int endereco_pagina2 = 1;
+        int endereco_pagina3 = 1;
+        int endereco_pagina4 = 1;
 
         
 
@@ -96,15 +96,13 @@ namespace Alarme_de_Incendio
                         
                         Console.WriteLine(command_list[j]);
                         this.serialport.Write(command_list[j]);
-                        int wait = 3500;
-                        Thread.Sleep(wait);
+                        Thread.Sleep(3500);
                     }
                     else
                     {
                         Console.WriteLine(command_list[j]);
                         this.serialport.Write(command_list[j]);
-                        int wait = 500;
-                        Thread.Sleep(wait);
+                        Thread.Sleep(500);
                     }
                     
                     //Report Progress
@@ -133,8 +131,7 @@ namespace Alarme_de_Incendio
         /// <returns>Retorna uma lista com todas as portas seriais encontradas.</returns>
         public string[] GetSerialPorts()
         {
-            string[] ports = SerialPort.GetPortNames();
-            return ports;
+            return SerialPort.GetPortNames();
         }
         /// <summary>
         /// Conectar a porta serial passada por parâmetro.
@@ -266,8 +263,8 @@ namespace Alarme_de_Incendio
                         if (z == 1)
                         {
                             // Points are written in four pages of 250. Page 1 uses the absolute
-                            // address, and pages 2–4 renumber from 1 through the teste counters.
-                            // Address 251 becomes 1 on page 2, and 751 becomes 1 on page 4.
+                            // address, and pages 2–4 renumber from 1 through the endereco_pagina
+                            // counters. Address 251 becomes 1 on page 2, and 751 becomes 1 on page 4.
                             if (device.Address <= 250)
                             {
                                 line += String.Format("{0:000}", device.Address + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
@@ -278,8 +275,8 @@ namespace Alarme_de_Incendio
                         {
                             if (device.Address >= 251 && device.Address <= 500)
                             {
-                                line += String.Format("{0:000}", teste2 + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
-                                teste2++;
+                                line += String.Format("{0:000}", endereco_pagina2 + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
+                                endereco_pagina2++;
 
                             }
                         }
@@ -288,8 +285,8 @@ namespace Alarme_de_Incendio
                             if (device.Address > 500 && device.Address <= 750)
                             {
                                
-                                line += String.Format("{0:000}", teste3 + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
-                                teste3++;
+                                line += String.Format("{0:000}", endereco_pagina3 + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
+                                endereco_pagina3++;
                             }
                         }
                         if (z == 4 )
@@ -297,16 +294,16 @@ namespace Alarme_de_Incendio
                             if (device.Address > 750)
                             {
 
-                                line += String.Format("{0:000}", teste4 + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
-                                teste4++;
+                                line += String.Format("{0:000}", endereco_pagina4 + "\t " + device.Type + "\t " + device.Local + "\t \t " + device.Central + "\t \t\r\n");
+                                endereco_pagina4++;
                             }
                         }
                     }
                     line += "&END\t\r\n";
                     // The counters are reset after each page so every page starts at 1.
-                    teste2 = 1;
-                    teste3 = 1;
-                    teste4 = 1;
+                    endereco_pagina2 = 1;
+                    endereco_pagina3 = 1;
+                    endereco_pagina4 = 1;
                    
                     task_farm.Add(line);
                 }
@@ -405,7 +402,7 @@ namespace Alarme_de_Incendio
             }
             else
             {
-                int weeds1 = 0;
+                int pontos_escritos = 0;
                 // For this family, half of qtde is counted as group commands for the long wait in
                 // DoWork.
                 qtde_grupos = qtde/2;
@@ -448,10 +445,10 @@ namespace Alarme_de_Incendio
                 {
                     if (nome == "Central 125L")
                     {
-                        // weeds1 counts the rows written, so the POINTS page stops at 125 devices
-                        // for "Central 125L" and 250 for "Central 250L". Any other name writes all
-                        // 1000.
-                        if (weeds1 > 124)
+                        // pontos_escritos counts the rows written, so the POINTS page stops at 125
+                        // devices for "Central 125L" and 250 for "Central 250L". Any other name
+                        // writes all 1000.
+                        if (pontos_escritos > 124)
                         {
                             break;
                         }
@@ -459,13 +456,13 @@ namespace Alarme_de_Incendio
 
                     if (nome == "Central 250L")
                     {
-                        if (weeds1 > 249)
+                        if (pontos_escritos > 249)
                         {
                             break;
                         }
                     }
                     newline += device.Address + "\t " + device.Type + "\t " + device.Local + "\t " + device.Group + "\t \t\t\r\n";
-                    weeds1 = weeds1 + 1;
+                    pontos_escritos = pontos_escritos + 1;
                 }
                 newline += "&END\t\t\t\t\t\r\n";
                 task_farm.Add(newline);
