@@ -14,14 +14,14 @@ namespace Alarme_de_Incendio
     {
         SerialController serialController;
         private BindingList<Device> devices;
-        int n, m, o;
+        int indice_outros, indice_fogo, indice_man;
         /// <summary>
         /// Per-view request counters for fire, fault and maintenance. A view sends its request only
         /// while its counter is 0. Each click on a view increments its own counter and zeroes the
         /// other two, so clicking the same view again does not re-request, but returning from
         /// another view does.
         /// </summary>
-        int rf1 = 0, rf2 = 0, rf3 = 0;
+        int cliques_fogo = 0, cliques_outros = 0, cliques_man = 0;
         string fogo;
         string outros;
         string man;
@@ -66,7 +66,7 @@ namespace Alarme_de_Incendio
             btnOther.BackColor = SystemColors.Control;
             // If the port is in neither state, nothing is sent, yet the counter below still rises.
             // This view then stays silent until another view or btnHistory resets it.
-            if (rf1 == 0)
+            if (cliques_fogo == 0)
             {
                 if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
                 {
@@ -84,9 +84,9 @@ namespace Alarme_de_Incendio
                     situacao.Visible = true;
                 }
             }
-            rf1 = rf1 + 1;
-            rf2 = 0;
-            rf3 = 0;
+            cliques_fogo = cliques_fogo + 1;
+            cliques_outros = 0;
+            cliques_man = 0;
 
             // Only the other two grids are cleared. Rows already in dgvFire stay, and the next
             // refresh appends to them.
@@ -110,7 +110,7 @@ namespace Alarme_de_Incendio
             btnHFogo.BackColor = SystemColors.Control;
             btnMan.BackColor = SystemColors.Control;
             btnOther.BackColor = SystemColors.ControlDark;
-            if (rf2 == 0)
+            if (cliques_outros == 0)
             {
                 if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
                 {
@@ -126,9 +126,9 @@ namespace Alarme_de_Incendio
                     serialController.SendData(tipo);
                 }
             }
-            rf2 = rf2 + 1;
-            rf3 = 0;
-            rf1 = 0;
+            cliques_outros = cliques_outros + 1;
+            cliques_man = 0;
+            cliques_fogo = 0;
 
             dgvFire.Rows.Clear();
             dgvMan.Rows.Clear();
@@ -146,7 +146,7 @@ namespace Alarme_de_Incendio
             btnOther.Enabled = false;
             btnHFogo.Enabled = false;
             lbType.Text = "Histórico de Manutenção";
-            if (rf3 == 0)
+            if (cliques_man == 0)
             {
                 if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
                 {
@@ -162,9 +162,9 @@ namespace Alarme_de_Incendio
                     serialController.SendData(tipo);
                 }
             }
-            rf3 = rf3 + 1;
-            rf2 = 0;
-            rf1 = 0;
+            cliques_man = cliques_man + 1;
+            cliques_outros = 0;
+            cliques_fogo = 0;
             btnHFogo.BackColor = SystemColors.Control;
             btnMan.BackColor = SystemColors.ControlDark;
             btnOther.BackColor = SystemColors.Control;
@@ -229,9 +229,9 @@ namespace Alarme_de_Incendio
             btnRefreshOutros.Visible = false;
 
 
-            rf1 = 0;
-            rf2 = 0;
-            rf3 = 0;
+            cliques_fogo = 0;
+            cliques_outros = 0;
+            cliques_man = 0;
 
             if (serialController.GetPortState() == SerialController.SerialPortState.DISCONECTED)
             {
@@ -357,19 +357,19 @@ namespace Alarme_de_Incendio
         /// </summary>
         public void AdicionaOutros(string data)
         {
-            n = dgvOther.Rows.Add();
+            indice_outros = dgvOther.Rows.Add();
 
             string[] linha = data.Split('\t');
 
             if (linha[0] != "&Hostory_Send:000")
             {
-                dgvOther.Rows[n].Cells[0].Value = linha[0];
-                dgvOther.Rows[n].Cells[1].Value = linha[1];
-                dgvOther.Rows[n].Cells[2].Value = linha[2];
-                dgvOther.Rows[n].Cells[3].Value = linha[3];
-                dgvOther.Rows[n].Cells[4].Value = linha[4];
-                dgvOther.Rows[n].Cells[5].Value = linha.ElementAtOrDefault(5);
-                dgvOther.Rows[n].Cells[6].Value = linha.ElementAtOrDefault(6);
+                dgvOther.Rows[indice_outros].Cells[0].Value = linha[0];
+                dgvOther.Rows[indice_outros].Cells[1].Value = linha[1];
+                dgvOther.Rows[indice_outros].Cells[2].Value = linha[2];
+                dgvOther.Rows[indice_outros].Cells[3].Value = linha[3];
+                dgvOther.Rows[indice_outros].Cells[4].Value = linha[4];
+                dgvOther.Rows[indice_outros].Cells[5].Value = linha.ElementAtOrDefault(5);
+                dgvOther.Rows[indice_outros].Cells[6].Value = linha.ElementAtOrDefault(6);
             }
         }
 
@@ -379,18 +379,18 @@ namespace Alarme_de_Incendio
         /// </summary>
         public void AdicionaFogo(string data)
         {
-            m = dgvFire.Rows.Add();
+            indice_fogo = dgvFire.Rows.Add();
 
             string[] linha = data.Split('\t');
             if (linha.Length >= 5)
             {
-                dgvFire.Rows[m].Cells[0].Value = linha[0];
-                dgvFire.Rows[m].Cells[1].Value = linha[1];
-                dgvFire.Rows[m].Cells[2].Value = linha[2];
-                dgvFire.Rows[m].Cells[3].Value = linha[3];
-                dgvFire.Rows[m].Cells[4].Value = linha[4];
-                dgvFire.Rows[m].Cells[5].Value = linha.ElementAtOrDefault(5);
-                dgvFire.Rows[m].Cells[6].Value = linha.ElementAtOrDefault(6);
+                dgvFire.Rows[indice_fogo].Cells[0].Value = linha[0];
+                dgvFire.Rows[indice_fogo].Cells[1].Value = linha[1];
+                dgvFire.Rows[indice_fogo].Cells[2].Value = linha[2];
+                dgvFire.Rows[indice_fogo].Cells[3].Value = linha[3];
+                dgvFire.Rows[indice_fogo].Cells[4].Value = linha[4];
+                dgvFire.Rows[indice_fogo].Cells[5].Value = linha.ElementAtOrDefault(5);
+                dgvFire.Rows[indice_fogo].Cells[6].Value = linha.ElementAtOrDefault(6);
             }
 
         }
@@ -400,18 +400,18 @@ namespace Alarme_de_Incendio
         /// </summary>
         public void AdicionaMan(string data)
         {
-            o = dgvMan.Rows.Add();
+            indice_man = dgvMan.Rows.Add();
 
             string[] linha = data.Split('\t');
             if (linha[0] != "&Hostory_Send:000")
             {
-                dgvMan.Rows[o].Cells[0].Value = linha[0];
-                dgvMan.Rows[o].Cells[1].Value = linha[1];
-                dgvMan.Rows[o].Cells[2].Value = linha[2];
-                dgvMan.Rows[o].Cells[3].Value = linha[3];
-                dgvMan.Rows[o].Cells[4].Value = linha[4];
-                dgvMan.Rows[o].Cells[5].Value = linha.ElementAtOrDefault(5);
-                dgvMan.Rows[o].Cells[6].Value = linha.ElementAtOrDefault(6);
+                dgvMan.Rows[indice_man].Cells[0].Value = linha[0];
+                dgvMan.Rows[indice_man].Cells[1].Value = linha[1];
+                dgvMan.Rows[indice_man].Cells[2].Value = linha[2];
+                dgvMan.Rows[indice_man].Cells[3].Value = linha[3];
+                dgvMan.Rows[indice_man].Cells[4].Value = linha[4];
+                dgvMan.Rows[indice_man].Cells[5].Value = linha.ElementAtOrDefault(5);
+                dgvMan.Rows[indice_man].Cells[6].Value = linha.ElementAtOrDefault(6);
             }
         }
         private void Button3_Click(object sender, EventArgs e)
